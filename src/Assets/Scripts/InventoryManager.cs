@@ -7,7 +7,7 @@ using TMPro;
 public class InventoryManager : Singleton<InventoryManager>
 {
     private Dictionary<Item, int> m_Inventory = new Dictionary<Item, int>();
-    private readonly Item[] _itemTypes = new Item[0];
+    private readonly Item[] _itemTypes = (Item[])Enum.GetValues(typeof(Item));
     
     [HideInInspector]
     public List<KeyItem> keyItems = new List<KeyItem>();

@@ -1,0 +1,10 @@
+public enum Item
+{
+    Gold,
+    Wheat,
+    Wood,
+    Stone,
+    Water,
+    Meat,
+    Leather
+}

@@ -1,0 +1,6 @@
+public enum KeyItem
+{
+    Pickaxe,
+    Axe,
+    Sword
+}
