@@ -10,16 +10,9 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        internal class Routine
-        {
-            public MonoBehaviour owner;
-            public IEnumerator steps;
-            public float due;
-        }
-
         public static readonly List<GameObject> Objects = new List<GameObject>();
         public static readonly Dictionary<string, Object> Assets = new Dictionary<string, Object>();
-        internal static readonly List<Routine> routines = new List<Routine>();
+        internal static readonly List<(MonoBehaviour owner, IEnumerator steps, float due)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
         internal static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
         internal static readonly List<(GameObject target, float due)> destroys = new List<(GameObject, float)>();
         private static GameObject _hovered;
@@ -103,7 +96,7 @@ namespace UnityEngine
         {
             if (!steps.MoveNext()) return;
             var wait = (steps.Current as WaitForSeconds)?.seconds ?? Time.deltaTime;
-            routines.Add(new Routine { owner = owner, steps = steps, due = Time.time + wait });
+            routines.Add((owner, steps, Time.time + wait));
         }
 
         // Calls Awake on each component of an active object that has not had it.

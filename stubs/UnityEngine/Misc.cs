@@ -34,9 +34,9 @@ namespace UnityEngine
         {
             get
             {
-                var angle = Generator.NextDouble() * 2 * Math.PI;
-                var radius = Math.Sqrt(Generator.NextDouble());
-                return new Vector2((float)(radius * Math.Cos(angle)), (float)(radius * Math.Sin(angle)));
+                Vector2 v;
+                do v = new Vector2(Range(-1f, 1f), Range(-1f, 1f)); while (v.x * v.x + v.y * v.y > 1);
+                return v;
             }
         }
     }

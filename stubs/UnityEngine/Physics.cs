@@ -74,7 +74,6 @@ namespace UnityEngine
         private static readonly string[] Names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "Terrain" };
         public int value;
 
-        public static implicit operator int(LayerMask mask) => mask.value;
         public static implicit operator LayerMask(int value) => new LayerMask { value = value };
         public static int NameToLayer(string layerName) => Array.IndexOf(Names, layerName);
         public static int GetMask(params string[] layerNames) => layerNames.Sum(n => 1 << NameToLayer(n));
