@@ -20,12 +20,13 @@ public class FarmTests : Play
         var farmland = PlaceFarmland(-10, -4);
         Engine.Press(KeyCode.C);
         Interact(farmland);
+        Assert.Equal(9998, Count(Item.Wheat));
         Assert.Equal(2, Engine.Objects.Count(o => o.name == "Wheat(Clone)"));
         Assert.Equal("Wet", Find("Cylinder").GetComponent<Renderer>().material.name);
         Engine.Run(2.5f);
         Assert.Equal("Dry", Find("Cylinder").GetComponent<Renderer>().material.name);
         Interact(farmland);
-        Assert.Equal(10000, Count(Item.Wheat));
+        Assert.Equal(9999, Count(Item.Wheat));
         Assert.Null(Find("Wheat(Clone)"));
     }
 

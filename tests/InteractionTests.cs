@@ -23,8 +23,14 @@ public class InteractionTests : Play
         Engine.Press(KeyCode.C);
         Engine.Press(KeyCode.P);
         Engine.Click(6, 0);
+        Engine.Run(2.1f);
+        var stones = Count(Item.Stone);
+        Assert.InRange(stones, 10001, 10002);
+        Engine.Click(6, 4);
+        Engine.Run(0.5f);
+        Assert.Equal(stones, Count(Item.Stone));
         Engine.Run(3.5f);
-        Assert.InRange(Count(Item.Stone), 10001, 10002);
+        Assert.True(Count(Item.Stone) > stones);
         Assert.Null(Find("ActionTimer(Clone)"));
     }
 

@@ -31,6 +31,8 @@ public class InventoryTests : Play
         InventoryManager.Instance.Sell(Item.Wood);
         Assert.Equal(2 * 9999, Count(Item.Gold));
         Assert.Equal(0, Count(Item.Wood));
+        InventoryManager.Instance.Sell(Item.Gold);
+        Assert.Equal(2 * 9999, Count(Item.Gold));
         InventoryManager.Instance.SellEverything();
         Assert.Equal(7 * 9999, Count(Item.Gold));
         Assert.Equal(0, Count(Item.Leather));

@@ -38,7 +38,7 @@ public class ActionTimer : MonoBehaviour
         {   
             cursorObject.transform.localPosition = Vector3.MoveTowards(cursorObject.transform.localPosition, endPos.localPosition, cursorSpeed * Time.deltaTime);
         }
-        if(Input.GetKeyDown(KeyCode.Space))
+        if(advancing && Input.GetKeyDown(KeyCode.Space))
         {
             advancing = false;
             bool success = false;
@@ -61,8 +61,9 @@ public class ActionTimer : MonoBehaviour
                 Invoke("Finish", timePenaltyIfFailed);
             }
         }
-        if(cursorObject.transform.localPosition == endPos.localPosition)
+        if(advancing && cursorObject.transform.localPosition == endPos.localPosition)
         {
+            advancing = false;
             Invoke("Finish", 0);
         }
     }

@@ -104,6 +104,7 @@ public class Farmland : InteractableObject
         }
         _seedType = SeedsType.Wheat;
         _isEmpty = false;
+        InventoryManager.Instance.RemoveItem(Item.Wheat);
     }
 
     private void Harvest()

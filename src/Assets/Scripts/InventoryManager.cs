@@ -76,8 +76,9 @@ public class InventoryManager : Singleton<InventoryManager>
 
     public void Sell(Item type)
     {
-        AddItem(Item.Gold, m_Inventory[type]);
-        RemoveItem(type, m_Inventory[type]);
+        var count = m_Inventory[type];
+        AddItem(Item.Gold, count);
+        RemoveItem(type, count);
     }
 
     public void SellEverything()

@@ -21,10 +21,8 @@ public class PlayerControl : Singleton<PlayerControl>
         }
     }
 
-    // The timer may finish several times; its object is interacted with once.
     public void FinishInteract()
     {
-        if (ActionTimerObject == null) return;
         ActionTimerObject = null;
         _target.Interact();
     }
