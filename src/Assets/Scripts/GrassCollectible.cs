@@ -18,7 +18,7 @@ public class GrassCollectible : CollectibleObject
     
     protected override void _Interact()
     {
-        if ((int)seedType != (int)SeedsType.None)
+        if (seedType != SeedsType.None)
         {
             int quantity = UnityEngine.Random.Range(0, 3);
             InventoryManager.Instance.AddItem((Item)seedType, quantity);
