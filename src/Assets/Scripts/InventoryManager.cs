@@ -85,7 +85,7 @@ public class InventoryManager : Singleton<InventoryManager>
     {
         foreach (var type in _itemTypes)
         {
-            if(type == default(Item)) continue;
+            if(type == Item.Gold) continue;
             Sell(type);
         }
     }
