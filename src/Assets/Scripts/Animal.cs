@@ -110,8 +110,7 @@ public class Animal : InteractableObject
     private IEnumerator BehaviourCoroutine()
     {
         _behaviourCoroutineActive = true;
-        var t = UnityEngine.Random.Range(minTimeWait, maxTimeWait);
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(UnityEngine.Random.Range(minTimeWait, maxTimeWait));
         _agent.SetDestination(GetRandomClosePosition());
         _behaviourCoroutineActive = false;
     }
