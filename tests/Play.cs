@@ -17,7 +17,7 @@ public abstract class Play
         foreach (var recipe in CraftManager.KeyItemsRecipes.Values)
         {
             recipe.ValidFirstTime = false;
-            typeof(Recipe).GetField("_validAll", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(recipe, false);
+            typeof(Recipe).GetField("_wasValid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(recipe, false);
         }
         FarmScene.Build();
         Engine.Frame();

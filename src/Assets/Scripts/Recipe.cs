@@ -4,15 +4,15 @@ using System.Linq;
 public class Recipe : Dictionary<Item, int>
 {
     public bool ValidFirstTime;
-    private bool _validAll;
+    private bool _wasValid;
 
     public bool IsFulfilled()
     {
         var isValid = this.All(keyValuePair => InventoryManager.Instance.HasItem(keyValuePair.Key, keyValuePair.Value));
         if (!isValid) return false;
         
-        ValidFirstTime = !_validAll;
-        _validAll = true;
+        ValidFirstTime = !_wasValid;
+        _wasValid = true;
         return true;
     }
 
